@@ -8,15 +8,10 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
     /// Reads and writes the current user's registry: the application's own key and its entry in the
     /// per-user Run key used for launch at logon.
     /// </summary>
-    public class RegistryManager
+    public partial class RegistryManager
     {
         private string _applicationKey = @"Software\CpuCoreParkingManager";
         private string _appCurrUserRunKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Run";
-
-        public RegistryManager()
-        {
-
-        }
 
         public bool ApplicationRegistryKeyExists()
         {
@@ -106,32 +101,6 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
                 else
                 {
                     return null;
-                }
-            }
-        }
-
-        public Guid GetApplicationInstallIdFromRegistryAsGuid()
-        {
-            using (RegistryKey localKey = Registry.CurrentUser.OpenSubKey(_applicationKey))
-            {
-                if (localKey != null)
-                {
-                    Guid returnValue;
-                    // A key present without an Installid value throws on ToString; an unparsable
-                    // value yields Guid.Empty, the same as a missing key.
-                    var parseResult = Guid.TryParse(localKey.GetValue(ApplicationRegistryKeyName.Installid.ToString()).ToString(), out returnValue);
-                    if (parseResult)
-                    {
-                        return returnValue;
-                    }
-                    else
-                    {
-                        return Guid.Empty;
-                    }
-                }
-                else
-                {
-                    return Guid.Empty;
                 }
             }
         }

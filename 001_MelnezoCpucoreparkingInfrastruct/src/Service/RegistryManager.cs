@@ -10,7 +10,7 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
     /// Reads and writes the install id under HKEY_CURRENT_USER. The key path and value names come
     /// from WindowsConstants.
     /// </summary>
-    public class RegistryManager
+    public partial class RegistryManager
     {
         public RegistryManager() { }
 
