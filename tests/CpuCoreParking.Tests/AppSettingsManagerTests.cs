@@ -39,5 +39,11 @@ namespace CpuCoreParking.Tests
 
             Assert.True(settings.AppSettingsUpgradeComplete);
         }
+
+        [Fact]
+        public void CpuCoreParking3CheckForUpdateOnAppStartup_ReadsTheExeConfig()
+        {
+            Assert.True(new CpuCoreParking3.Infrastructure.Application.AppSettingsManager().CheckForUpdateOnAppStartup());
+        }
     }
 }

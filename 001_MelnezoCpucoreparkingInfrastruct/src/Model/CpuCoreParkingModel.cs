@@ -10,7 +10,8 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Model
         CheckForUpdateOnStartup = 0,
         CpuGraphWidth = 1,
         CpuGraphHeight = 2,
-        CpuGraphUseDefault = 3
+        CpuGraphUseDefault = 3,
+        UpdateServiceBaseUrl = 4
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 using Melnezo.Cpucoreparking.Infrastructure.Model;
 using Melnezo.Cpucoreparking.Infrastructure.Service.Message;
 using System;
+using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Runtime.Serialization.Json;
@@ -16,7 +17,7 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
         
         private Guid _applicationId;
         
-        private string _baseUrl = "http://updates.example/support";
+        private string _baseUrl = ConfigurationManager.AppSettings[SettingName.UpdateServiceBaseUrl.ToString()] ?? "http://updates.example/support";
         public UpdateManager()
         {
             _applicationId = new Guid("00000000-0000-0000-0000-000000000000");
@@ -95,6 +96,7 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
             var response = request.GetResponse();
             var reader = new StreamReader(response.GetResponseStream());
             var jsonResponse = reader.ReadToEnd();
+            response.Close();
             var responseObject = Deserialize<ApplicationDetails>(jsonResponse);
             return responseObject;
 

@@ -5,7 +5,8 @@ namespace CpuCoreParking3.Infrastructure.Application
 {
     public enum SettingName
     {
-        CheckForUpdateOnStartup
+        CheckForUpdateOnStartup,
+        UpdateServiceBaseUrl
     }
 
 

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Reflection;
@@ -10,7 +11,7 @@ namespace CpuCoreParking3.Infrastructure.Application
     public class UpdateManager
     {
         private Guid _applicationId;
-        private string _baseUrl = "https://melnezo.com/support";
+        private string _baseUrl = ConfigurationManager.AppSettings[SettingName.UpdateServiceBaseUrl.ToString()] ?? "https://melnezo.com/support";
 
         public UpdateManager()
         {
@@ -74,6 +75,7 @@ namespace CpuCoreParking3.Infrastructure.Application
             Stream serverStream = server.GetResponseStream();
             StreamReader sr = new StreamReader(serverStream);
             string serverresponsedata = sr.ReadToEnd();
+            server.Close();
             return serverresponsedata;
         }
 
