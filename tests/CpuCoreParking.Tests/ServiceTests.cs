@@ -9,7 +9,7 @@ using Xunit;
 namespace CpuCoreParking.Tests
 {
     /// <summary>
-    /// Log, resource decoding and salt.
+    /// Log, WMI service, resource decoding and salt.
     /// </summary>
     public class ServiceTests
     {
@@ -21,6 +21,14 @@ namespace CpuCoreParking.Tests
             new LogService().WriteToLog(TraceEventType.Warning, message);
 
             Assert.Contains(message, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CPUCoreParking.log")));
+        }
+
+        [Fact]
+        public void StartWmiService_SetsTheServiceToStartAutomatically()
+        {
+            StartWmiServiceResponse response = new ApplicationDependencyService().StartWmiService();
+
+            Assert.True(response.IsSuccess, response.Message);
         }
 
         [Fact]
