@@ -8,6 +8,9 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
     /// </summary>
     public static class WindowsConstants
     {
+        /// <summary>
+        /// Empty: HKEY_CURRENT_USER itself, under which the key is created by its full path.
+        /// </summary>
         public const string REGISTRY_PATH = "";
         public const string REGISTRY_KEY_CPUCOREPARKING = @"Software\CpuCoreParkingManager";
         public const string REGISTRY_KEY_INSTALLID = nameof(ApplicationRegistryKeyName.Installid);
