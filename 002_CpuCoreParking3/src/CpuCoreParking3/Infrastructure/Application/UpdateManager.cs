@@ -71,12 +71,13 @@ namespace CpuCoreParking3.Infrastructure.Application
         {
 
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(apiUrl);
-            HttpWebResponse server = (HttpWebResponse)req.GetResponse();
-            Stream serverStream = server.GetResponseStream();
-            StreamReader sr = new StreamReader(serverStream);
-            string serverresponsedata = sr.ReadToEnd();
-            server.Close();
-            return serverresponsedata;
+            using (HttpWebResponse server = (HttpWebResponse)req.GetResponse())
+            using (Stream serverStream = server.GetResponseStream())
+            using (StreamReader sr = new StreamReader(serverStream))
+            {
+                string serverresponsedata = sr.ReadToEnd();
+                return serverresponsedata;
+            }
         }
 
         public static T Deserialize<T>(string json)

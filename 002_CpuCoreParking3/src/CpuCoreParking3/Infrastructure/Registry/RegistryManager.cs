@@ -36,14 +36,18 @@ namespace CpuCoreParking3.Infrastructure.Registry
         /// </summary>
         public void SetApplicationInstallIdToRegistry()
         {
-            RegistryKey software = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(_applicationKey);
-            software.SetValue(ApplicationRegistryKeyName.Installid.ToString(), System.Guid.NewGuid());
+            using (RegistryKey software = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(_applicationKey))
+            {
+                software.SetValue(ApplicationRegistryKeyName.Installid.ToString(), System.Guid.NewGuid());
+            }
         }
 
         public void SetApplicationVersionToRegistry()
         {
-            RegistryKey software = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(_applicationKey);
-            software.SetValue(ApplicationRegistryKeyName.Version.ToString(), System.Reflection.Assembly.GetExecutingAssembly().GetName().Version);
+            using (RegistryKey software = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(_applicationKey))
+            {
+                software.SetValue(ApplicationRegistryKeyName.Version.ToString(), System.Reflection.Assembly.GetExecutingAssembly().GetName().Version);
+            }
         }
 
         public string GetApplicationVersionFromRegistry()
