@@ -75,6 +75,11 @@ namespace CpuCoreParking.Tests
 
             registryManager.SetStartApplicationOnStartupValue(false, "/opt/cpucoreparking/app.exe");
             Assert.False(registryManager.ApplicationRunKeyExists());
+
+            // Disabling when there is no entry leaves nothing to remove, in either form.
+            registryManager.SetStartApplicationOnStartupValue(false, "/opt/cpucoreparking/app.exe", null);
+            registryManager.SetStartApplicationOnStartupValue(false, "/opt/cpucoreparking/app.exe");
+            Assert.False(registryManager.ApplicationRunKeyExists());
         }
     }
 }

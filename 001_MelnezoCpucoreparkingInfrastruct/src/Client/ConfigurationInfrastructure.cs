@@ -39,9 +39,11 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Client
         {
             // A cryptographic generator is used, so the salt cannot be predicted from earlier
             // outputs.
-            RandomNumberGenerator rngRandomNumberGenerator = new RNGCryptoServiceProvider();
-            output = new byte[SALT_LENGTH];
-            rngRandomNumberGenerator.GetBytes(output);
+            using (RandomNumberGenerator rngRandomNumberGenerator = new RNGCryptoServiceProvider())
+            {
+                output = new byte[SALT_LENGTH];
+                rngRandomNumberGenerator.GetBytes(output);
+            }
         }
     }
 }

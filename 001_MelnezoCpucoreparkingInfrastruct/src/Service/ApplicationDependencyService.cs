@@ -79,19 +79,20 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
             {
                 // The service name is matched case-insensitively here, as "winmgmt", and as
                 // "Winmgmt" in StartWmiService.
-                ServiceController sc = new ServiceController("winmgmt");
-
-                // Any state other than Running, including pending states, is reported as not
-                // running. IsSuccess stays true in both branches because the query itself worked.
-                if (sc.Status == ServiceControllerStatus.Running)
+                using (ServiceController sc = new ServiceController("winmgmt"))
                 {
-                    response.IsSuccess = true;
-                    response.IsWmiServiceRunning = true;
-                }
-                else
-                {
-                    response.IsSuccess = true;
-                    response.IsWmiServiceRunning = false;
+                    // Any state other than Running, including pending states, is reported as not
+                    // running. IsSuccess stays true in both branches because the query itself worked.
+                    if (sc.Status == ServiceControllerStatus.Running)
+                    {
+                        response.IsSuccess = true;
+                        response.IsWmiServiceRunning = true;
+                    }
+                    else
+                    {
+                        response.IsSuccess = true;
+                        response.IsWmiServiceRunning = false;
+                    }
                 }
             }
             catch (Exception ex)
@@ -145,6 +146,7 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
             IntPtr serviceHandle = OpenService(scManHandle, serviceName, SERVICE_QUERY_CONFIG | SERVICE_CHANGE_CONFIG);
             if (serviceHandle == IntPtr.Zero)
             {
+                CloseServiceHandle(scManHandle);
                 throw new Exception(String.Format("Failed to obtain a handle to service \"{0}\".", serviceName));
             }
 
@@ -162,11 +164,16 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
                 null,
                 null))
             {
+                // CloseServiceHandle is imported without SetLastError, so the error read below is
+                // still ChangeServiceConfig's.
+                CloseServiceHandle(scManHandle);
+                CloseServiceHandle(serviceHandle);
                 throw new Exception(String.Format("Failed to update service configuration for service \"{0}\". ChangeServiceConfig returned error {1}.",
                         serviceName, System.Runtime.InteropServices.Marshal.GetLastWin32Error().ToString()));
             }
 
-            // The handles are closed only on the success path, after the configuration change.
+            // Each failure above closes what it had opened; here both handles are closed after the
+            // configuration change.
             if (scManHandle != IntPtr.Zero)
             {
                 CloseServiceHandle(scManHandle);

@@ -36,9 +36,7 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
             {
                 response.IsSuccess = false;
                 response.Message = ex.Message;
-                // The stack trace goes onto the request, not the response, so callers see only the
-                // message in the response.
-                request.StackTrace = ex.StackTrace;
+                response.StrackTrace = ex.StackTrace;
             }
 
             return response;

@@ -62,15 +62,19 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
         /// </summary>
         public void SetApplicationInstallIdToRegistry()
         {
-            RegistryKey appKey = Registry.CurrentUser.CreateSubKey(this._applicationKey);
-            // The GUID is stored via its string form, which the parse in the Guid getter expects.
-            appKey.SetValue(ApplicationRegistryKeyName.Installid.ToString(), Guid.NewGuid());
+            using (RegistryKey appKey = Registry.CurrentUser.CreateSubKey(this._applicationKey))
+            {
+                // The GUID is stored via its string form, which the parse in the Guid getter expects.
+                appKey.SetValue(ApplicationRegistryKeyName.Installid.ToString(), Guid.NewGuid());
+            }
         }
 
         public void SetApplicationVersionToRegistry()
         {
-            RegistryKey appKey = Registry.CurrentUser.CreateSubKey(this._applicationKey);
-            appKey.SetValue(ApplicationRegistryKeyName.Version.ToString(), Assembly.GetEntryAssembly().GetName().Version);
+            using (RegistryKey appKey = Registry.CurrentUser.CreateSubKey(this._applicationKey))
+            {
+                appKey.SetValue(ApplicationRegistryKeyName.Version.ToString(), Assembly.GetEntryAssembly().GetName().Version);
+            }
         }
 
         public string GetApplicationVersionFromRegistry()
@@ -124,7 +128,7 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
 
         /// <summary>
         /// Per-user Run entry: an executable path, plus a space and the parameter when one is
-        /// given; false removes the entry.
+        /// given; false removes the entry, if there is one.
         /// </summary>
         public void SetStartApplicationOnStartupValue(bool value, string executablePath, string parameter)
         {
@@ -132,22 +136,26 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
             {
                 // The Run key is opened writable; a null return, if the key is absent, would throw
                 // on the next call.
-                RegistryKey regKey = Registry.CurrentUser.OpenSubKey(this._appCurrUserRunKey, true);
-                if (parameter != null && parameter != string.Empty)
+                using (RegistryKey regKey = Registry.CurrentUser.OpenSubKey(this._appCurrUserRunKey, true))
                 {
-                    regKey.SetValue(ApplicationRegistryKeyName.CpuCoreParkingManager.ToString(), string.Format("{0} {1}", executablePath, parameter));
-                }
-                else
-                {
-                    regKey.SetValue(ApplicationRegistryKeyName.CpuCoreParkingManager.ToString(), executablePath);
+                    if (parameter != null && parameter != string.Empty)
+                    {
+                        regKey.SetValue(ApplicationRegistryKeyName.CpuCoreParkingManager.ToString(), string.Format("{0} {1}", executablePath, parameter));
+                    }
+                    else
+                    {
+                        regKey.SetValue(ApplicationRegistryKeyName.CpuCoreParkingManager.ToString(), executablePath);
+                    }
                 }
             }
             else
             {
-                RegistryKey regKey = Registry.CurrentUser.OpenSubKey(this._appCurrUserRunKey, true);
-                // Deleting a value that is not present throws, so disabling when autostart was
-                // never set raises an exception.
-                regKey.DeleteValue(ApplicationRegistryKeyName.CpuCoreParkingManager.ToString());
+                using (RegistryKey regKey = Registry.CurrentUser.OpenSubKey(this._appCurrUserRunKey, true))
+                {
+                    // A value that is not present is left as it is, so disabling when autostart was
+                    // never set does nothing.
+                    regKey.DeleteValue(ApplicationRegistryKeyName.CpuCoreParkingManager.ToString(), false);
+                }
             }
         }
 
@@ -158,13 +166,17 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
         {
             if (value)
             {
-                RegistryKey regKey = Registry.CurrentUser.OpenSubKey(this._appCurrUserRunKey, true);
-                regKey.SetValue(ApplicationRegistryKeyName.CpuCoreParkingManager.ToString(), executablePath);
+                using (RegistryKey regKey = Registry.CurrentUser.OpenSubKey(this._appCurrUserRunKey, true))
+                {
+                    regKey.SetValue(ApplicationRegistryKeyName.CpuCoreParkingManager.ToString(), executablePath);
+                }
             }
             else
             {
-                RegistryKey regKey = Registry.CurrentUser.OpenSubKey(this._appCurrUserRunKey, true);
-                regKey.DeleteValue(ApplicationRegistryKeyName.CpuCoreParkingManager.ToString());
+                using (RegistryKey regKey = Registry.CurrentUser.OpenSubKey(this._appCurrUserRunKey, true))
+                {
+                    regKey.DeleteValue(ApplicationRegistryKeyName.CpuCoreParkingManager.ToString(), false);
+                }
             }
         }
     }

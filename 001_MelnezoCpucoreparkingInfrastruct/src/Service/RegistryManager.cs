@@ -16,18 +16,19 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
 
         public String GetApplicationInstallIdFromRegistryAsString()
         {
-            RegistryKey cpuCoreParkingRegistryKey;
             String installKeyValue = String.Empty;
 
             try
             {
                 // The key is opened writable even though it is only read here. This can fail on a
                 // key that has read-only access.
-                cpuCoreParkingRegistryKey = Registry.CurrentUser.OpenSubKey(WindowsConstants.REGISTRY_KEY_CPUCOREPARKING, true);
-                if (cpuCoreParkingRegistryKey != null)
+                using (RegistryKey cpuCoreParkingRegistryKey = Registry.CurrentUser.OpenSubKey(WindowsConstants.REGISTRY_KEY_CPUCOREPARKING, true))
                 {
-                    // If the value is missing this returns null, not String.Empty.
-                    installKeyValue = (String)cpuCoreParkingRegistryKey.GetValue(WindowsConstants.REGISTRY_KEY_INSTALLID);
+                    if (cpuCoreParkingRegistryKey != null)
+                    {
+                        // If the value is missing this returns null, not String.Empty.
+                        installKeyValue = (String)cpuCoreParkingRegistryKey.GetValue(WindowsConstants.REGISTRY_KEY_INSTALLID);
+                    }
                 }
             }
             catch (Exception ex)
@@ -42,11 +43,11 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
 
         public Guid GetApplicationInstallIdFromRegistryAsGuid()
         {
-            RegistryKey cpuCoreParkingRegistryKey;
             Guid installKeyGuid;
             try
             {
-                    cpuCoreParkingRegistryKey = Registry.CurrentUser.OpenSubKey(WindowsConstants.REGISTRY_KEY_CPUCOREPARKING, true);
+                using (RegistryKey cpuCoreParkingRegistryKey = Registry.CurrentUser.OpenSubKey(WindowsConstants.REGISTRY_KEY_CPUCOREPARKING, true))
+                {
                     if (cpuCoreParkingRegistryKey != null)
                     {
                         // A missing or malformed value makes the Guid constructor throw, and the
@@ -59,7 +60,7 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
                         // error, so callers cannot tell the two cases apart.
                         installKeyGuid = new Guid("403794be-5671-4bd4-b8a5-c1a368d8fa45");
                     }
-
+                }
             }
             catch (Exception)
             {
@@ -72,27 +73,30 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
         public SetRegistryKeyResponse SetApplicationInstallIdToRegistry(String guidValue)
         {
             SetRegistryKeyResponse response = new SetRegistryKeyResponse();
-            RegistryKey cpuCoreParkingRegistryKey;
             response.IsSuccess = false;
             response.Message = String.Empty;
 
             try
             {
-                cpuCoreParkingRegistryKey = Registry.CurrentUser.OpenSubKey(WindowsConstants.REGISTRY_PATH, true);
-                // This tests for a value named like the subkey, not for the subkey itself.
-                // CreateSubKey opens an existing subkey rather than failing.
-                if ((cpuCoreParkingRegistryKey.GetValue(WindowsConstants.REGISTRY_KEY_CPUCOREPARKING)) == null)
+                using (RegistryKey cpuCoreParkingRegistryKey = Registry.CurrentUser.OpenSubKey(WindowsConstants.REGISTRY_PATH, true))
                 {
-                    RegistrySecurity securityReg = new RegistrySecurity();
-                    // The empty RegistrySecurity carries no access rules.
-                    cpuCoreParkingRegistryKey.CreateSubKey(WindowsConstants.REGISTRY_KEY_CPUCOREPARKING, RegistryKeyPermissionCheck.ReadWriteSubTree, securityReg);
+                    // This tests for a value named like the subkey, not for the subkey itself.
+                    // CreateSubKey opens an existing subkey rather than failing.
+                    if ((cpuCoreParkingRegistryKey.GetValue(WindowsConstants.REGISTRY_KEY_CPUCOREPARKING)) == null)
+                    {
+                        RegistrySecurity securityReg = new RegistrySecurity();
+                        // The empty RegistrySecurity carries no access rules.
+                        cpuCoreParkingRegistryKey.CreateSubKey(WindowsConstants.REGISTRY_KEY_CPUCOREPARKING, RegistryKeyPermissionCheck.ReadWriteSubTree, securityReg).Close();
+                    }
                 }
                 // The subkey is reopened from HKEY_CURRENT_USER by name. This assumes
                 // REGISTRY_KEY_CPUCOREPARKING holds the full path relative to that root.
-                cpuCoreParkingRegistryKey = Registry.CurrentUser.OpenSubKey(WindowsConstants.REGISTRY_KEY_CPUCOREPARKING, true);
-                // guidValue is stored as given, with no format check. A non-GUID string makes the
-                // later AsGuid read fall back.
-                cpuCoreParkingRegistryKey.SetValue(WindowsConstants.REGISTRY_KEY_INSTALLID, guidValue);
+                using (RegistryKey cpuCoreParkingRegistryKey = Registry.CurrentUser.OpenSubKey(WindowsConstants.REGISTRY_KEY_CPUCOREPARKING, true))
+                {
+                    // guidValue is stored as given, with no format check. A non-GUID string makes the
+                    // later AsGuid read fall back.
+                    cpuCoreParkingRegistryKey.SetValue(WindowsConstants.REGISTRY_KEY_INSTALLID, guidValue);
+                }
                 
                 response.IsSuccess = true;
             }

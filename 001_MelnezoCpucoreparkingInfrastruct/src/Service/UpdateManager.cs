@@ -93,10 +93,12 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
         {
             
             var request = (HttpWebRequest)WebRequest.Create(apiUrl);
-            var response = request.GetResponse();
-            var reader = new StreamReader(response.GetResponseStream());
-            var jsonResponse = reader.ReadToEnd();
-            response.Close();
+            string jsonResponse;
+            using (var response = request.GetResponse())
+            using (var reader = new StreamReader(response.GetResponseStream()))
+            {
+                jsonResponse = reader.ReadToEnd();
+            }
             var responseObject = Deserialize<ApplicationDetails>(jsonResponse);
             return responseObject;
 
