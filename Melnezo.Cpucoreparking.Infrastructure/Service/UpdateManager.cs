@@ -99,8 +99,7 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
             {
                 jsonResponse = reader.ReadToEnd();
             }
-            var responseObject = Deserialize<ApplicationDetails>(jsonResponse);
-            return responseObject;
+            return Deserialize<ApplicationDetails>(jsonResponse);
 
         }
 

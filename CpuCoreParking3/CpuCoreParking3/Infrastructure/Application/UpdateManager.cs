@@ -33,8 +33,8 @@ namespace CpuCoreParking3.Infrastructure.Application
                 }
                 var appVersion = Assembly.GetExecutingAssembly().GetName().Version;
                 string apiUrl = String.Format("{0}/api/application/update/{1}/{2}/{3}", _baseUrl, _applicationId,installId.ToString(), version);
-                var replyJson = GetApplicationDetailsFromServer(apiUrl);
-                if (replyJson == null)
+                var details = GetApplicationDetailsFromServer(apiUrl);
+                if (details == null)
                 {
                     // Sends a missing reply through the same catch path as other failures.
                     throw new NullReferenceException();
@@ -43,13 +43,13 @@ namespace CpuCoreParking3.Infrastructure.Application
                 // Compares against the running assembly, not the version argument; an update is
                 // offered only when the server version is strictly newer. A badly formed server
                 // version throws and is reported as failure.
-                if (appVersion.CompareTo(new Version(replyJson.ApplicationVersion)) < 0)
+                if (appVersion.CompareTo(new Version(details.ApplicationVersion)) < 0)
                 {
                     response.IsUpdateAvailable = true;
                 }
                 response.IsSuccess = true;
 
-                response.Details = replyJson;
+                response.Details = details;
             }
             catch (Exception e)
             {
@@ -71,12 +71,11 @@ namespace CpuCoreParking3.Infrastructure.Application
         {
 
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(apiUrl);
-            using (HttpWebResponse server = (HttpWebResponse)req.GetResponse())
-            using (Stream serverStream = server.GetResponseStream())
+            using (HttpWebResponse response = (HttpWebResponse)req.GetResponse())
+            using (Stream serverStream = response.GetResponseStream())
             using (StreamReader sr = new StreamReader(serverStream))
             {
-                string serverresponsedata = sr.ReadToEnd();
-                return serverresponsedata;
+                return sr.ReadToEnd();
             }
         }
 
