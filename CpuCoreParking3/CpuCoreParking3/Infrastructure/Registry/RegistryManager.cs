@@ -20,9 +20,9 @@ namespace CpuCoreParking3.Infrastructure.Registry
 
         public bool ApplicationRegistryKeyExists()
         {
-            using (RegistryKey software = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(_applicationKey))
+            using (RegistryKey appKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(_applicationKey))
             {
-                if (software == null)
+                if (appKey == null)
                 {
                     return false;
                 }
@@ -36,29 +36,29 @@ namespace CpuCoreParking3.Infrastructure.Registry
         /// </summary>
         public void SetApplicationInstallIdToRegistry()
         {
-            using (RegistryKey software = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(_applicationKey))
+            using (RegistryKey appKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(_applicationKey))
             {
-                software.SetValue(ApplicationRegistryKeyName.Installid.ToString(), System.Guid.NewGuid());
+                appKey.SetValue(ApplicationRegistryKeyName.Installid.ToString(), System.Guid.NewGuid());
             }
         }
 
         public void SetApplicationVersionToRegistry()
         {
-            using (RegistryKey software = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(_applicationKey))
+            using (RegistryKey appKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(_applicationKey))
             {
-                software.SetValue(ApplicationRegistryKeyName.Version.ToString(), System.Reflection.Assembly.GetExecutingAssembly().GetName().Version);
+                appKey.SetValue(ApplicationRegistryKeyName.Version.ToString(), System.Reflection.Assembly.GetExecutingAssembly().GetName().Version);
             }
         }
 
         public string GetApplicationVersionFromRegistry()
         {
-            using (RegistryKey software = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(_applicationKey))
+            using (RegistryKey appKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(_applicationKey))
             {
-                if (software != null)
+                if (appKey != null)
                 {
                     // Throws if the key exists but the value is absent, since GetValue returns
                     // null there.
-                    return software.GetValue(ApplicationRegistryKeyName.Version.ToString()).ToString(); ;
+                    return appKey.GetValue(ApplicationRegistryKeyName.Version.ToString()).ToString();
                 }
                 return null;
             }
@@ -66,11 +66,11 @@ namespace CpuCoreParking3.Infrastructure.Registry
 
         public string GetApplicationInstallIdFromRegistry()
         {
-            using (RegistryKey software = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(_applicationKey))
+            using (RegistryKey appKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(_applicationKey))
             {
-                if (software != null)
+                if (appKey != null)
                 {
-                    return software.GetValue(ApplicationRegistryKeyName.Installid.ToString()).ToString(); ;
+                    return appKey.GetValue(ApplicationRegistryKeyName.Installid.ToString()).ToString();
                 }
                 return null;
             }
