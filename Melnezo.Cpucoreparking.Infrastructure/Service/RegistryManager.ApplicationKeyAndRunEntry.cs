@@ -10,7 +10,7 @@ namespace Melnezo.Cpucoreparking.Infrastructure.Service
     /// </summary>
     public partial class RegistryManager
     {
-        private string _applicationKey = @"Software\CpuCoreParkingManager";
+        private string _applicationKey = WindowsConstants.REGISTRY_KEY_CPUCOREPARKING;
         private string _appCurrUserRunKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Run";
 
         public bool ApplicationRegistryKeyExists()
